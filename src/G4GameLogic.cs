@@ -400,6 +400,24 @@ public class G4GameLogic : MonoBehaviour
         this.MenueButtons[2].m_Text = this.sprache.Ausgabe_Text(21);
         this.MenueButtons[3].m_Text = this.sprache.Ausgabe_Text(22);
         InvokeRepeating("Pause", 0f, 1f);
+        // The answer to the Escape alert. The event is static, so OnDestroy unsubscribes.
+        Prime31.EtceteraAndroidManager.alertButtonClickedEvent += this.Alert_Knopf;
+    }
+
+    private void OnDestroy()
+    {
+        Prime31.EtceteraAndroidManager.alertButtonClickedEvent -= this.Alert_Knopf;
+    }
+
+    /// <summary>
+    /// The confirming button of the Escape alert opens the in-game menu.
+    /// </summary>
+    private void Alert_Knopf(string knopf)
+    {
+        if (knopf == this.sprache.Ausgabe_Text(52))
+        {
+            this.Menuehidden = false;
+        }
     }
 
     private void StarteNet()
@@ -494,7 +512,9 @@ public class G4GameLogic : MonoBehaviour
                                 this.g4Steuerung.startKIModus(0);
                                 this.Spieler2 = this.g4Steuerung.getBotName();
                                 this.Spieler2Punkte = this.g4Steuerung.getBotPoints();
-                                this.Spieler2Level = this.LZuordnug(this.Spieler2Punkte);
+                                this.Spieler2Level = LZuordnug(this.Spieler2Punkte);
+                                // Spielbrett places no star chips for the bot, so none are counted.
+                                this.SpeziallChipAnz = 0;
                                 this.RundeStarten();
                             }
                         }
@@ -1339,11 +1359,11 @@ public class G4GameLogic : MonoBehaviour
                 this.Nullstellen = true;
                 this.Nullgestellt = false;
                 this.RandomChipErzeugen = true;
-                this.datenpack.LimitSpiele++;
-                this.datenpack.Spiele++;
-                this.datenpack.Config_Write(8);
-                this.datenpack.Config_Write(12);
                 if (kiSpielfeldErzeugt) {
+                    this.datenpack.LimitSpiele++;
+                    this.datenpack.Spiele++;
+                    this.datenpack.Config_Write(8);
+                    this.datenpack.Config_Write(12);
                     SpielerChipErzeugen();
                     this.Spielphase = 1;
                 } else {
@@ -1860,7 +1880,10 @@ public class G4GameLogic : MonoBehaviour
                     case 0:
                         datenpack.Unentschieden++;
                         datenpack.Config_Write(10);
-                        this.g4Steuerung.setBotPoints(1);
+                        if (G4Steuerung.kiModus)
+                        {
+                            this.g4Steuerung.setBotPoints(1);
+                        }
                         break;
                 }
             }
@@ -2847,7 +2870,7 @@ public class G4GameLogic : MonoBehaviour
     /// gives 11, 1000 gives 12, 1300 gives 14, 1600 gives 15, 2000 gives 16, 3000 gives 18, 4000
     /// gives 19 and 5000 gives 20.
     /// </summary>
-    public int LZuordnug(int Wert)
+    public static int LZuordnug(int Wert)
     {
         int result = 1;
         if (Wert >= 10)

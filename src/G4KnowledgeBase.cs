@@ -82,14 +82,14 @@ public class G4KnowledgeBase : MonoBehaviour {
 		bool option = true;
 		
 		// An empty top cell always makes the column possible.
-		if (raster.raster[7].getFeldtypAt(targetOption) != G4Raster.Feldtyp.NOTHING){
+		if (raster.raster[7].getFeldtypAt(targetOption) != G4Raster.Feldtyp.LEER){
 			option = false;
 			// A non-empty top cell rules the column out, unless that cell is BLOCK and row 6 or
-			// row 5 of the same column is NOTHING.
+			// row 5 of the same column is LEER.
 			if (raster.raster[7].getFeldtypAt(targetOption) == G4Raster.Feldtyp.BLOCK){
-				if (raster.raster[6].getFeldtypAt(targetOption) == G4Raster.Feldtyp.NOTHING){
+				if (raster.raster[6].getFeldtypAt(targetOption) == G4Raster.Feldtyp.LEER){
 					option = true;
-				}else if (raster.raster[5].getFeldtypAt(targetOption) == G4Raster.Feldtyp.NOTHING){
+				}else if (raster.raster[5].getFeldtypAt(targetOption) == G4Raster.Feldtyp.LEER){
 					option = true;
 				}
 			}

@@ -236,7 +236,36 @@ public class Menue : MonoBehaviour {
 		// same frame.
 		Invoke("Namen_abfragen", 0.5f);
 		Invoke("Bewertung_abgeben", 1);
+		
+		// Answers of the native dialogs. The events are static, so OnDestroy unsubscribes.
+		EtceteraAndroidManager.promptFinishedWithTextEvent += Prompt_Fertig;
+		EtceteraAndroidManager.promptCancelledEvent += Prompt_Abbruch;
+		EtceteraAndroidManager.alertButtonClickedEvent += Alert_Knopf;
 	}
+	
+	void OnDestroy()
+	{
+		EtceteraAndroidManager.promptFinishedWithTextEvent -= Prompt_Fertig;
+		EtceteraAndroidManager.promptCancelledEvent -= Prompt_Abbruch;
+		EtceteraAndroidManager.alertButtonClickedEvent -= Alert_Knopf;
+	}
+	
+	/// <summary>
+	/// PromtFeld 0 stores the player's name, 1 the searched name and starts the online game that
+	/// waits for that player. An empty text counts as cancelled, so "-" stays and is asked again.
+	/// </summary>
+	void Prompt_Fertig(string Text)
+	{
+		if (Text.Trim() == string.Empty) { Prompt_Abbruch(); return; }
+		if (datenpack.PromtFeld == 0) { datenpack.Spieler1 = Text; datenpack.Config_Write(0); }
+		else { datenpack.SuchName = Text; datenpack.Config_Write(13); Schirm = 3; }
+	}
+	
+	// A cancelled search must not make the next random game a search game.
+	void Prompt_Abbruch() { datenpack.PromtFeld = 0; }
+	
+	// Only the quit alert has this button.
+	void Alert_Knopf(string Knopf) { if (Knopf == sprache.Ausgabe_Text(55)) { Application.Quit(); } }
 
 	void Bewertung_abgeben()
 	{
