@@ -79,7 +79,7 @@ public class G4Sprache : MonoBehaviour {
 			case 107: return Text("Bringe vier Chips deiner Farbe in eine Reihe: waagerecht, senkrecht oder diagonal.", "Get four chips of your colour in a row: across, up or diagonally.");
 			case 108: return Text("Tippe auf eine Spalte, und dein Chip fällt hinein. Blaue Blocker gehören niemandem und unterbrechen jede Reihe.", "Tap a column to drop your chip into it. Blue blockers belong to nobody and break any row.");
 			case 109: return Text("Landet dein Chip auf einem Stern, nimmst du einen Chip des Gegners heraus. Die Chips darüber rutschen nach.", "If your chip lands on a star, take out one of your opponent's chips. The chips above it slide down.");
-			case 110: return Text("Läuft die Zeit ab, fällt dein Chip von selbst. Online bringt jeder Sieg Punkte und ein höheres Level.", "When the time runs out, your chip drops by itself. Online, every win brings points and a higher level.");
+			case 110: return Text("Läuft die Zeit ab, fällt dein Chip von selbst. Online bringt jeder Sieg Punkte, eine Niederlage kostet welche. Mit den Punkten steigt dein Level.", "When the time runs out, your chip drops by itself. Online, every win earns points and every loss costs some. Your level rises with your points.");
 			case 119: return Text("Setze dein Gold ein: Wer vier Chips seiner Farbe in eine Reihe bringt, gewinnt den Einsatz.", "Place your gold: whoever gets four chips of their colour in a row wins the stake.");
 			
 			// Online
