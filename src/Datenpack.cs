@@ -61,7 +61,7 @@ public class Datenpack : MonoBehaviour {
 	
 	/// <summary>
 	/// Reads one slot from PlayerPrefs. A value never stored gives the value of a first start.
-	/// Slots 3, 4, 7, 15 and 16 hold nothing.
+	/// Slots 4, 7, 15 and 16 hold nothing.
 	/// </summary>
 	public void Config_Read(int Nummer)
 	{
@@ -70,6 +70,7 @@ public class Datenpack : MonoBehaviour {
 			case 0: Spieler1 = PlayerPrefs.GetString("Spieler1", "-"); break;
 			case 1: Blocker = PlayerPrefs.GetInt("Blocker", 4); break;
 			case 2: Speziall = PlayerPrefs.GetInt("Speziall", 1); break;
+			case 3: Zeit = PlayerPrefs.GetInt("Zeit", 30); break;
 			case 5: Punkte = PlayerPrefs.GetInt("Punkte", 0); break;
 			case 6: TopScore = PlayerPrefs.GetInt("TopScore", 0); break;
 			case 8: LimitSpiele = PlayerPrefs.GetInt("LimitSpiele", 0); break;
@@ -79,11 +80,7 @@ public class Datenpack : MonoBehaviour {
 			case 12: Spiele = PlayerPrefs.GetInt("Spiele", 0); break;
 			case 13: SuchName = PlayerPrefs.GetString("SuchName", string.Empty); break;
 			case 14: DeviceName = PlayerPrefs.GetString("DeviceName", string.Empty); break;
-			// Zeit und Sound teilen sich diesen Platz (Menue schreibt ihn nach Schirm 6)
-			case 17:
-				Zeit = PlayerPrefs.GetInt("Zeit", 30);
-				Sound = PlayerPrefs.GetInt("Sound", 1);
-				break;
+			case 17: Sound = PlayerPrefs.GetInt("Sound", 1); break;
 		}
 	}
 	
@@ -97,6 +94,7 @@ public class Datenpack : MonoBehaviour {
 			case 0: PlayerPrefs.SetString("Spieler1", Spieler1); break;
 			case 1: PlayerPrefs.SetInt("Blocker", Blocker); break;
 			case 2: PlayerPrefs.SetInt("Speziall", Speziall); break;
+			case 3: PlayerPrefs.SetInt("Zeit", Zeit); break;
 			case 5: PlayerPrefs.SetInt("Punkte", Punkte); break;
 			case 6: PlayerPrefs.SetInt("TopScore", TopScore); break;
 			case 8: PlayerPrefs.SetInt("LimitSpiele", LimitSpiele); break;
@@ -106,10 +104,7 @@ public class Datenpack : MonoBehaviour {
 			case 12: PlayerPrefs.SetInt("Spiele", Spiele); break;
 			case 13: PlayerPrefs.SetString("SuchName", SuchName); break;
 			case 14: PlayerPrefs.SetString("DeviceName", DeviceName); break;
-			case 17:
-				PlayerPrefs.SetInt("Zeit", Zeit);
-				PlayerPrefs.SetInt("Sound", Sound);
-				break;
+			case 17: PlayerPrefs.SetInt("Sound", Sound); break;
 		}
 	}
 	
