@@ -204,9 +204,10 @@ public class Gastgeber
 			{
 				text.AppendLine(gezeichnet.Kind.ToLowerInvariant() + " \"" + gezeichnet.Text.Replace("\n", "\\n") + "\"" + platz);
 			}
-			else if (gezeichnet.Kind == "Button")
+			else if (gezeichnet.Kind == "Button" || gezeichnet.Kind.EndsWith("Field"))
 			{
-				text.AppendLine("button" + (gezeichnet.Texture != null ? " " + gezeichnet.Texture : string.Empty) + platz);
+				// Leere Knöpfe und Eingabefelder zeigen ihren Platz, damit man sie antippen kann.
+				text.AppendLine(gezeichnet.Kind.ToLowerInvariant() + (gezeichnet.Texture != null ? " " + gezeichnet.Texture : string.Empty) + platz);
 			}
 		}
 		NativeDialog dialog = EtceteraAndroid.OpenDialog;

@@ -39,7 +39,7 @@ public class IWRohstoffButton
 	{
 		m_Klick=false;
 	
-		TT_aktiv=true;
+		TT_aktiv=false;
 
 		TextLabel=new IWLabel();
 		
