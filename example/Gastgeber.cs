@@ -9,8 +9,8 @@ using UnityEngine;
 /// <summary>
 /// Übernimmt die Rolle des Unity-Players: baut die Szenen, lässt die Frames laufen, gibt Maus,
 /// Tasten und Antworten auf Dialoge weiter und schreibt, was das Spiel zeigt. Ein Befehl je Zeile:
-/// screen, click TEXT, tap X Y, drop SPALTE, key Escape, type TEXT, answer KNOPF [TEXT],
-/// wait SEKUNDEN, quit.
+/// screen, click TEXT, tap X Y, drop SPALTE, pick ZEILE SPALTE, key Escape, type TEXT,
+/// answer KNOPF [TEXT], wait SEKUNDEN, quit.
 /// </summary>
 public class Gastgeber
 {
@@ -71,6 +71,10 @@ public class Gastgeber
 			case "drop":
 				Einwurf(int.Parse(rest));
 				break;
+			case "pick":
+				string[] zelle = rest.Split(' ');
+				Zeige(int.Parse(zelle[0]), int.Parse(zelle[1]));
+				break;
 			case "key":
 				Host.KeyDown((KeyCode)Enum.Parse(typeof(KeyCode), rest, true));
 				Host.Frame();
@@ -120,7 +124,16 @@ public class Gastgeber
 	/// </summary>
 	public void Einwurf(int spalte)
 	{
-		Vector3 punkt = Bildpunkt(Szenen.FeldPosition(7, spalte));
+		Zeige(7, spalte);
+	}
+
+	/// <summary>
+	/// Drücken und Loslassen über einer Zelle des Bretts, z. B. auf einem Chip, den der Stern
+	/// herausnehmen lässt.
+	/// </summary>
+	public void Zeige(int zeile, int spalte)
+	{
+		Vector3 punkt = Bildpunkt(Szenen.FeldPosition(zeile, spalte));
 		Tippe(punkt.x, Screen.height - punkt.y);
 	}
 

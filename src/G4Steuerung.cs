@@ -144,14 +144,14 @@ public class G4Steuerung : MonoBehaviour
 	}
 
 	/// <summary>
-	/// On timeout with a full column, picks a random direction (0 right, 1 left) and tries up to 6
+	/// On timeout with a full column, picks a random direction (0 right, 1 left) and tries up to 8
 	/// neighbours for a column with fewer than 8 chips. It stops at the first column found.
 	/// </summary>
 	public void ZeitAbgelaufenSpalteVoll ()
 	{
 		int Wo = Random.Range (0, 2);
 		bool Weiter = true;
-		for (int i = 1; i < 7 && Weiter; i++)
+		for (int i = 1; i < 9 && Weiter; i++)
 		{
 			if (		(MausKlick_y + i < 9 && 		(spielbrett.ZeilenSpeicher[MausKlick_y + i] < 8 && Wo == 0) )
 					||	(MausKlick_y - i > -1 && 		(spielbrett.ZeilenSpeicher[MausKlick_y - i] < 8 && Wo == 1) ) 
@@ -375,7 +375,8 @@ public class G4Steuerung : MonoBehaviour
 							}
 					} else {
 						//	Einzelspieler
-						if (spielbrett.ZeilenSpeicher[MausKlick_y] < 8)			//	Laenge vom SpaltenArray darf nicht das maxarray ueberschreiten
+						// While the in-game menu is open no chip drops: its Continue button lies over the board.
+						if (spielbrett.ZeilenSpeicher[MausKlick_y] < 8 && gameLogic.Menuehidden)			//	Laenge vom SpaltenArray darf nicht das maxarray ueberschreiten
 						{																			//	Stein Faellt herunter
 							gameLogic.PlazierChip.transform.position = gameLogic.Spaltenpunkte[MausKlick_y].transform.position;		
 							ZeitAbgelaufenChip = false;
