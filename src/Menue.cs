@@ -702,13 +702,12 @@ public class Menue : MonoBehaviour {
 				}
 				
 				// Runs once per load and jumps to the page that holds the player's TopScore.
-				// Example: position 23 becomes 24; with 12 per page, 24 / 12 = 2 gives a start of
-				// 24.
+				// Example: position 23 (rank 24) with 12 per page gives 23 / 12 = 1, a start of
+				// 12.
 				if (ladeelement.Laden == true) 
 				{
 					ladeelement.Laden = false;
 					HListenPos = highscoreelement.inet.ListenPosition(datenpack.TopScore, false);
-					HListenPos++;
 					int stell = HListenPos / highscoreelement.inet.m_AnzeigeAnzahl;
 					highscoreelement.inet.m_AnzeigeStart = (stell * highscoreelement.inet.m_AnzeigeAnzahl);
 				}
