@@ -28,7 +28,8 @@ public class Gastgeber
 	}
 
 	/// <summary>
-	/// Setzt den Bildschirm, lädt die Startszene und lässt sie anlaufen.
+	/// Setzt den Bildschirm, lädt die Startszene und lässt sie eine Sekunde laufen, so lange, wie
+	/// ein Mensch braucht, um hinzusehen: dann steht auch die Namensabfrage des ersten Starts.
 	/// </summary>
 	public void Starte(string szene, int breite, int hoehe)
 	{
@@ -36,7 +37,7 @@ public class Gastgeber
 		Screen.SetResolution(breite, hoehe, false);
 		Application.LoadLevel(szene);
 		Host.Frame();
-		Host.Frame();
+		Host.Run(1f);
 	}
 
 	public void Beende()
