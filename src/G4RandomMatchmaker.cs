@@ -76,12 +76,6 @@ public class G4RandomMatchmaker : MonoBehaviour
 		PhotonNetwork.CreateRoom (datenpack.Spieler1, false, true, 2);
 	}
 
-	// Photon: der Name ist schon vergeben, Photon waehlt einen
-	void OnPhotonCreateRoomFailed ()
-	{
-		PhotonNetwork.CreateRoom (null, !gameLogic.SuchSpiel, true, 2);
-	}
-
 	/// <summary>
 	/// In a room: the master client, who opened it, plays red and deals the board. The wait for an
 	/// opponent (and the bot after it) starts now; a room that already holds the opponent starts

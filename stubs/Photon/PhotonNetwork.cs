@@ -62,13 +62,13 @@ public static class PhotonNetwork
 	}
 
 	/// <summary>
-	/// Creates the room (a name of null gets a generated one) and joins it as its first player and
+	/// Creates the room and joins it as its first player and
 	/// master client: OnCreatedRoom, OnJoinedRoom. Nobody else can join here, visible or not.
 	/// </summary>
 	public static bool CreateRoom(string roomName, bool isVisible, bool isOpen, int maxPlayers)
 	{
 		if (!BereitFuerRaum("CreateRoom")) { return false; }
-		room = new Room(roomName ?? Guid.NewGuid().ToString(), maxPlayers);
+		room = new Room(roomName, maxPlayers);
 		lokal.ID = 1;
 		SendMonoMessage("OnCreatedRoom");
 		SendMonoMessage("OnJoinedRoom");
