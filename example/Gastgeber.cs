@@ -70,7 +70,8 @@ public class Gastgeber
 				Tippe(Zahl(xy[0]), Zahl(xy[1]));
 				break;
 			case "drop":
-				Einwurf(int.Parse(rest));
+				// Auf die oberste Zelle der Spalte: Kamera und Physik bestimmen daraus die Spalte.
+				Zeige(7, int.Parse(rest));
 				break;
 			case "pick":
 				string[] zelle = rest.Split(' ');
@@ -117,15 +118,6 @@ public class Gastgeber
 		Host.MouseUp(x, y);
 		Host.Frame();
 		Host.Frame();
-	}
-
-	/// <summary>
-	/// Zeigt wie ein Finger auf die oberste Zelle der Spalte: Kamera und Physik bestimmen daraus die
-	/// Spalte, dann Drücken und Loslassen.
-	/// </summary>
-	public void Einwurf(int spalte)
-	{
-		Zeige(7, spalte);
 	}
 
 	/// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 /// <summary>
 /// Settings and statistics of the player, on the Datenpack prefab beside G4Sprache. Menue and

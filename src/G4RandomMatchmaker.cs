@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 
 /// <summary>
 /// Brings the online game into a Photon room and starts the round when the opponent is there. It
@@ -37,13 +36,6 @@ public class G4RandomMatchmaker : MonoBehaviour
 		{
 			gameLogic.SuchSpiel = true;
 			datenpack.PromtFeld = 0;
-		}
-		// Noch kein Raum, also auch kein Host
-		GameLogicNet.playerWhoIsIt = 0;
-		// Eine Verbindung aus dem letzten Spiel wird zuerst getrennt
-		if (PhotonNetwork.connected)
-		{
-			PhotonNetwork.Disconnect ();
 		}
 		PhotonNetwork.ConnectUsingSettings (SpielVersion);
 	}
@@ -95,18 +87,9 @@ public class G4RandomMatchmaker : MonoBehaviour
 	}
 
 	// Photon: der Gegner ist in den Raum gekommen
-	public void OnPhotonPlayerConnected (PhotonPlayer neuerSpieler)
+	void OnPhotonPlayerConnected (PhotonPlayer neuerSpieler)
 	{
 		RundeBeginnen ();
-	}
-
-	/// <summary>
-	/// The opponent left without VerbindungTrennen. The game counts as aborted: a pending rematch
-	/// shows that the opponent left, a running turn ends at once.
-	/// </summary>
-	public void OnPhotonPlayerDisconnected (PhotonPlayer alterSpieler)
-	{
-		gameLogic.Abbruch = true;
 	}
 
 	/// <summary>

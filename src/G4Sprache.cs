@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 /// <summary>
 /// All texts of the game in German (Sprach_ID 0) and English (Sprach_ID 1). It sits on the

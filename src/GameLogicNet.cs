@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 
 /// <summary>
 /// The receiving side of the online game: each [RPC] method does what the sender's step does in

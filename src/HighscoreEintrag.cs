@@ -54,22 +54,8 @@ public class HighscoreEintrag
 			GUI.DrawTexture(new Rect(Groesse.xMin - 5, Groesse.yMin, Groesse.width, Groesse.height), guiToken.KlickLabelSel);
 		}
 		
-		SetzeSpalten(Groesse);
-		for(int i = 0; i < Spalte.Length; i++)
-		{
-			// Farbe 6 gelb für die eigene Zeile, sonst weiss
-			Spalte[i].m_Farbe = eigene ? 6 : 0;
-		}
-		Spalte[0].m_Text	= Rang.ToString() + ".";
-		Spalte[1].m_Text	= m_Name;
-		Spalte[2].m_Text	= m_Score.ToString();
-		Spalte[3].m_Text	= m_SiegQ + " %";
-		Spalte[4].m_Text	= eigene ? "<" : "";
-		
-		for(int i = 0; i < Spalte.Length; i++)
-		{
-			Spalte[i].Paint();
-		}
+		// Farbe 6 gelb für die eigene Zeile, sonst weiss
+		Male(Groesse, eigene ? 6 : 0, Rang.ToString() + ".", m_Name, m_Score.ToString(), m_SiegQ + " %", eigene ? "<" : "");
 	}
 	
 	/// <summary>
@@ -79,19 +65,17 @@ public class HighscoreEintrag
 	/// </summary>
 	public void PaintUeberschrift(Rect Groesse, string t1, string t2, string t4, string t3)
 	{
+		Male(Groesse, 2, t1, t2, t4, t3, "");
+	}
+	
+	// Die fuenf Spalten in einer Farbe mit ihren Texten
+	void Male(Rect Groesse, int Farbe, params string[] Texte)
+	{
 		SetzeSpalten(Groesse);
 		for(int i = 0; i < Spalte.Length; i++)
 		{
-			Spalte[i].m_Farbe = 2;
-		}
-		Spalte[0].m_Text	= t1;
-		Spalte[1].m_Text	= t2;
-		Spalte[2].m_Text	= t4;
-		Spalte[3].m_Text	= t3;
-		Spalte[4].m_Text	= "";
-		
-		for(int i = 0; i < Spalte.Length; i++)
-		{
+			Spalte[i].m_Farbe = Farbe;
+			Spalte[i].m_Text = Texte[i];
 			Spalte[i].Paint();
 		}
 	}

@@ -25,7 +25,6 @@ public class Highscoreelement : MonoBehaviour {
 	{
 		inet = new Highscoreliste();
 		inet.m_Typ		= 1;
-		Laden			= false;
 	}
 	
 	/// <summary>
@@ -58,8 +57,6 @@ public class Highscoreelement : MonoBehaviour {
 	/// </summary>
 	public IEnumerator SpeichereListeinInetText(Highscoreliste liste, string name, int punkte, string siegquote, string devID)
 	{
-		if(!liste.m_funktioniert)	yield break;
-		
 		WWWForm form = new WWWForm();
 		form.AddField("name", name);
 		form.AddField("punkte", punkte.ToString());

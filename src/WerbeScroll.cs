@@ -20,15 +20,6 @@ public class WerbeScroll
 		}
 		GUI.DrawTexture(m_Groesse, guiToken.IWButtonBG);
 		
-		string Pfeil = ">";
-		if(m_links)
-		{
-			Pfeil = "<";
-		}
-		if(GUI.Button(m_Groesse, Pfeil))
-		{
-			return true;
-		}
-		return false;
+		return GUI.Button(m_Groesse, m_links ? "<" : ">");
 	}
 }

@@ -18,8 +18,8 @@ public class Werbung : MonoBehaviour {
 	public	Texture2D	TopWerbung;
 	public	string		TopWerbungLink;
 	
-	public	Texture2D[]	spielebanner = new Texture2D[0];
-	public	string[]	spielebannerLink = new string[0];
+	public	Texture2D[]	spielebanner;
+	public	string[]	spielebannerLink;
 	public	int			TAnzahl;
 	
 	string URL = "http://www.gamestudio.example/HandySpiele/";
@@ -27,7 +27,7 @@ public class Werbung : MonoBehaviour {
 	/// <summary>
 	/// Menue starts it on every visit. A loaded list is kept. The fields change only when list and
 	/// every banner have arrived, and fertig is only set when the language is still the one that
-	/// was asked for and at least one game banner came, because Menue always draws banner 0.
+	/// was asked for.
 	/// </summary>
 	public IEnumerator StartWerbung()
 	{
@@ -46,31 +46,20 @@ public class Werbung : MonoBehaviour {
 		
 		string[] Zeilen = liste.text.Trim().Split('\n');
 		
-		// Alle Bilder zugleich anfordern, dann der Reihe nach abholen
-		WWW[] bilder = new WWW[Zeilen.Length];
+		Texture2D[] texturen = new Texture2D[Zeilen.Length];
 		string[] links = new string[Zeilen.Length];
 		for(int i = 0; i < Zeilen.Length; i++)
 		{
 			string[] teile = Zeilen[i].Trim().Split('|');
-			if(teile.Length < 2)
+			WWW bild = new WWW(teile[0]);
+			yield return bild;
+			if(bild.error != null)
 			{
-				Debug.Log("Werbung: falsche Zeile " + Zeilen[i]);
+				Debug.Log("Werbebanner nicht geladen: " + bild.error);
 				yield break;
 			}
-			bilder[i] = new WWW(teile[0]);
+			texturen[i] = bild.texture;
 			links[i] = teile[1];
-		}
-		
-		Texture2D[] texturen = new Texture2D[Zeilen.Length];
-		for(int i = 0; i < Zeilen.Length; i++)
-		{
-			yield return bilder[i];
-			if(bilder[i].error != null)
-			{
-				Debug.Log("Werbebanner nicht geladen: " + bilder[i].error);
-				yield break;
-			}
-			texturen[i] = bilder[i].texture;
 		}
 		
 		TopWerbung			= texturen[0];
@@ -84,6 +73,6 @@ public class Werbung : MonoBehaviour {
 			spielebannerLink[i]	= links[i + 1];
 		}
 		
-		fertig = (TAnzahl > 0 && SprachID == sprache.Sprach_ID);
+		fertig = (SprachID == sprache.Sprach_ID);
 	}
 }

@@ -86,7 +86,7 @@ public class OnlineTests
 		s.Befehle("click Online spielen", "click Zufälliger Gegner", "wait 2");
 		GameLogicNet.playerWhoIsIt = 2;
 		GameLogicNet netz = Sitzung.Komponente<GameLogicNet>("G4NetzwerkObjekt");
-		Sitzung.Komponente<G4RandomMatchmaker>("G4NetzwerkObjekt").OnPhotonPlayerConnected(new PhotonPlayer(false, 2, "Bob"));
+		GameObject.Find("G4NetzwerkObjekt").SendMessage("OnPhotonPlayerConnected", new PhotonPlayer(false, 2, "Bob"), SendMessageOptions.DontRequireReceiver);
 		s.Befehle("wait 0.5");
 		netz.GegnerName("Bob", 6, 120, 1);
 		netz.SpielConfig(6, 1, 30, true);
