@@ -72,6 +72,9 @@ public class OnlineTests
 			Assert.False(G4Steuerung.kiModus);
 			Assert.Equal(99, Spiel.Spielphase);
 			Assert.NotNull(PhotonNetwork.room);
+			// Die Suche gilt nur für dieses Spiel: das nächste ist wieder ein zufälliges.
+			s.Befehle("click Hauptmenü", "wait 1", "click Online spielen", "click Zufälliger Gegner", "wait 2");
+			Assert.Contains("label \"Warte auf einen Gegner ...\"", s.Bildschirm);
 		}
 	}
 
@@ -183,6 +186,26 @@ public class OnlineTests
 			Assert.DoesNotContain("Revanche", bild);
 			Assert.Contains("button \"Hauptmenü\"", bild);
 			Assert.False(PhotonNetwork.connected);
+		}
+	}
+
+	[Fact]
+	public void Volles_Brett_zwischen_zwei_Menschen_ist_unentschieden_ohne_Bot()
+	{
+		using (Sitzung s = new Sitzung())
+		{
+			s.Anmelden("Anna");
+			s.Befehle("click Online spielen", "click Zufälliger Gegner", "wait 2");
+			GameObject.Find("G4NetzwerkObjekt").SendMessage("OnPhotonPlayerConnected", new PhotonPlayer(false, 2, "Bob"), SendMessageOptions.DontRequireReceiver);
+			Spielbrett brett = Sitzung.Komponente<Spielbrett>("Feld");
+			for (int spalte = 0; spalte < 9; spalte++)
+			{
+				brett.ZeilenSpeicher[spalte] = 8;
+				// Paare wechseln in der Zeile, die Farben von Zeile zu Zeile: nirgends vier gleiche.
+				for (int zeile = 0; zeile < 8; zeile++) { brett.ChipPos[zeile, spalte] = (spalte / 2 + zeile) % 2 + 1; }
+			}
+			Spiel.Pruefen_Gewinner();
+			Assert.Equal(new int[] { 3, 4, 1, 1 }, new int[] { Spiel.Win, Spiel.Spielphase, Daten.Unentschieden, Spiel.Spieler1Punkte });
 		}
 	}
 
