@@ -155,7 +155,6 @@ public static class Szenen
 		GameObject kamera = new GameObject("Main Camera");
 		kamera.transform.position = new Vector3(0f, 1.9f, -10f);
 		Camera cam = kamera.AddComponent<Camera>();
-		cam.orthographic = true;
 		cam.orthographicSize = 2.6f;
 		CameraToggle toggle = kamera.AddComponent<CameraToggle>();
 		for (int i = 0; i < 9; i++)

@@ -113,9 +113,8 @@ public class EinstellungenTests
 			s.Befehle("click Hilfe");
 			Assert.Equal(7, Sitzung.Komponente<Menue>("_Main").Schirm);
 			Assert.Contains("label \"Bringe vier Chips deiner Farbe in eine Reihe", s.Bildschirm);
-			s.Befehle("click Zurück", "click Feedback senden");
-			Assert.Equal("4coins@gamestudio.example", EtceteraAndroid.LastEmail.To);
-			Assert.Equal(Sprache().Ausgabe_Text(103), EtceteraAndroid.LastEmail.Body);
+			string ausgabe = s.Befehle("click Zurück", "click Feedback senden");
+			Assert.Contains("email to=4coins@gamestudio.example subject=4coins " + SystemInfo.deviceModel + " body=" + Sprache().Ausgabe_Text(103).Replace("\n", "\\n") + System.Environment.NewLine, ausgabe);
 		}
 	}
 

@@ -16,7 +16,7 @@ public class MenueTests
 				Assert.Contains("button \"" + knopf + "\"", bild);
 			}
 			Assert.Equal(6, Host.Drawn.FindAll(d => d.Kind == "Button").Count);
-			Assert.Single(AdMobAndroid.BannerRequests);
+			Assert.Single(sitzung.Ausgabe.ToString().Split('\n'), zeile => zeile.StartsWith("admob banner "));
 			sitzung.Befehle("wait 1");
 			Assert.Equal("prompt", EtceteraAndroid.OpenDialog.Kind);
 		}

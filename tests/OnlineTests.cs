@@ -89,7 +89,7 @@ public class OnlineTests
 		s.Befehle("click Online spielen", "click Zufälliger Gegner", "wait 2");
 		GameLogicNet.playerWhoIsIt = 2;
 		GameLogicNet netz = Sitzung.Komponente<GameLogicNet>("G4NetzwerkObjekt");
-		GameObject.Find("G4NetzwerkObjekt").SendMessage("OnPhotonPlayerConnected", new PhotonPlayer(false, 2, "Bob"), SendMessageOptions.DontRequireReceiver);
+		GameObject.Find("G4NetzwerkObjekt").SendMessage("OnPhotonPlayerConnected", new PhotonPlayer(2), SendMessageOptions.DontRequireReceiver);
 		s.Befehle("wait 0.5");
 		netz.GegnerName("Bob", 6, 120, 1);
 		netz.SpielConfig(6, 1, 30, true);
@@ -160,7 +160,7 @@ public class OnlineTests
 			s.Befehle("click Revanche", "wait 0.5");
 			Assert.Equal(0, Spiel.Spielphase);
 			// Bob geht: wer geht, verliert, die Verbindung ist zu.
-			netz.VerbindungTrennen(new PhotonMessageInfo(new PhotonPlayer(false, 2, "Bob"), 0, Sitzung.Komponente<PhotonView>("G4NetzwerkObjekt")));
+			netz.VerbindungTrennen(new PhotonMessageInfo(new PhotonPlayer(2)));
 			s.Befehle("wait 0.5");
 			Assert.Contains("label \"Dein Gegner hat das Spiel beendet. Du gewinnst!\"", s.Bildschirm);
 			Assert.Equal(new int[] { 2, 4 }, new int[] { Daten.Siege, Spiel.Spielphase });
@@ -196,7 +196,7 @@ public class OnlineTests
 		{
 			s.Anmelden("Anna");
 			s.Befehle("click Online spielen", "click Zufälliger Gegner", "wait 2");
-			GameObject.Find("G4NetzwerkObjekt").SendMessage("OnPhotonPlayerConnected", new PhotonPlayer(false, 2, "Bob"), SendMessageOptions.DontRequireReceiver);
+			GameObject.Find("G4NetzwerkObjekt").SendMessage("OnPhotonPlayerConnected", new PhotonPlayer(2), SendMessageOptions.DontRequireReceiver);
 			Spielbrett brett = Sitzung.Komponente<Spielbrett>("Feld");
 			for (int spalte = 0; spalte < 9; spalte++)
 			{

@@ -45,8 +45,6 @@ public class Sitzung : IDisposable
 		Host.Reset();
 		if (PhotonNetwork.connected) { PhotonNetwork.Disconnect(); }
 		EtceteraAndroid.OpenDialog = null;
-		EtceteraAndroid.LastEmail = null;
-		AdMobAndroid.BannerRequests.Clear();
 		UnityEngine.Random.InitState(7);
 		Wirt = new Gastgeber(Ausgabe);
 		Wirt.Starte(szene, 1280, 720);

@@ -3,7 +3,6 @@
 // finds none, because no other client exists; a created room holds this player alone, as its
 // master client with ID 1. Callbacks go out at once, within the call, to every MonoBehaviour of
 // the active objects by name, as PUN sends them (SendMessage, no receiver required).
-using System;
 using UnityEngine;
 
 public static class PhotonNetwork
@@ -12,7 +11,7 @@ public static class PhotonNetwork
 	const short KeinZufallsRaum = 32760;
 	const short RaumFehlt = 32758;
 
-	static PhotonPlayer lokal = new PhotonPlayer(true, -1, string.Empty);
+	static PhotonPlayer lokal = new PhotonPlayer(-1);
 
 	/// <summary>True from ConnectUsingSettings until Disconnect.</summary>
 	public static bool connected { get; private set; }
@@ -28,8 +27,6 @@ public static class PhotonNetwork
 
 	/// <summary>The room's master client: in a room always this client, else null.</summary>
 	public static PhotonPlayer masterClient { get { return room != null ? lokal : null; } }
-
-	public static bool isMasterClient { get { return room != null; } }
 
 	/// <summary>Connects and, as PUN does with autoJoinLobby, enters the lobby: OnConnectedToPhoton, OnJoinedLobby.</summary>
 	public static bool ConnectUsingSettings(string gameVersion)
@@ -68,7 +65,7 @@ public static class PhotonNetwork
 	public static bool CreateRoom(string roomName, bool isVisible, bool isOpen, int maxPlayers)
 	{
 		if (!BereitFuerRaum("CreateRoom")) { return false; }
-		room = new Room(roomName, maxPlayers);
+		room = new Room { maxPlayers = maxPlayers };
 		lokal.ID = 1;
 		SendMonoMessage("OnCreatedRoom");
 		SendMonoMessage("OnJoinedRoom");
@@ -98,12 +95,7 @@ public static class PhotonNetwork
 	/// <summary>Calls the method on every MonoBehaviour of the active objects, once per object as PUN does.</summary>
 	static void SendMonoMessage(string methodName, params object[] parameters)
 	{
-		System.Collections.Generic.HashSet<GameObject> objekte = new System.Collections.Generic.HashSet<GameObject>();
-		foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)))
-		{
-			objekte.Add(((MonoBehaviour)o).gameObject);
-		}
-		foreach (GameObject go in objekte)
+		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
 		{
 			if (parameters.Length == 0) { go.SendMessage(methodName, SendMessageOptions.DontRequireReceiver); }
 			else { go.SendMessage(methodName, parameters.Length == 1 ? parameters[0] : parameters, SendMessageOptions.DontRequireReceiver); }

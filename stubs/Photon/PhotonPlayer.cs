@@ -5,27 +5,13 @@
 public class PhotonPlayer
 {
 	public int ID { get; internal set; }
-	public string name;
-	public readonly bool isLocal;
 
-	public PhotonPlayer(bool isLocal, int actorID, string name)
-	{
-		this.isLocal = isLocal;
-		this.ID = actorID;
-		this.name = name;
-	}
+	public PhotonPlayer(int id) { ID = id; }
 }
 
 /// <summary>The room this client is in. Only this client is ever in it.</summary>
 public class Room
 {
-	public string name { get; private set; }
 	public int playerCount { get { return 1; } }
-	public int maxPlayers { get; set; }
-
-	public Room(string name, int maxPlayers)
-	{
-		this.name = name;
-		this.maxPlayers = maxPlayers;
-	}
+	public int maxPlayers;
 }

@@ -17,15 +17,8 @@ public enum PhotonTargets { All, Others, MasterClient }
 public class PhotonMessageInfo
 {
 	public readonly PhotonPlayer sender;
-	public readonly int timestamp;
-	public readonly PhotonView photonView;
 
-	public PhotonMessageInfo(PhotonPlayer player, int timestamp, PhotonView view)
-	{
-		this.sender = player;
-		this.timestamp = timestamp;
-		this.photonView = view;
-	}
+	public PhotonMessageInfo(PhotonPlayer sender) { this.sender = sender; }
 }
 
 public class PhotonView : MonoBehaviour
@@ -42,9 +35,9 @@ public class PhotonView : MonoBehaviour
 			Debug.Log("PhotonView.RPC " + methodName + ": not in a room, RPC dropped");
 			return;
 		}
-		if (target == PhotonTargets.All || (target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient))
+		if (target == PhotonTargets.All || target == PhotonTargets.MasterClient)
 		{
-			Ausfuehren(methodName, parameters ?? new object[0], new PhotonMessageInfo(PhotonNetwork.player, Environment.TickCount, this));
+			Ausfuehren(methodName, parameters, new PhotonMessageInfo(PhotonNetwork.player));
 		}
 	}
 

@@ -18,21 +18,10 @@ namespace Prime31
 		public string Text;
 	}
 
-	/// <summary>An e-mail handed to the composer.</summary>
-	public class NativeEmail
-	{
-		public string To;
-		public string Subject;
-		public string Body;
-		public bool IsHtml;
-	}
-
 	public static class EtceteraAndroid
 	{
 		/// <summary>The dialog waiting for an answer, null when none is open.</summary>
 		public static NativeDialog OpenDialog;
-		public static NativeEmail LastEmail;
-		public static int ReviewRequests;
 
 		public static void showAlert(string title, string message, string positiveButton)
 		{
@@ -51,13 +40,11 @@ namespace Prime31
 
 		public static void showEmailComposer(string toAddress, string subject, string text, bool isHTML)
 		{
-			LastEmail = new NativeEmail { To = toAddress, Subject = subject, Body = text, IsHtml = isHTML };
 			Host.Print("email to=" + toAddress + " subject=" + subject + " body=" + text.Replace("\n", "\\n"));
 		}
 
 		public static void askForReview(int launchesUntilPrompt, int hoursUntilFirstPrompt, int hoursBetweenPrompts, string title, string message, bool isAmazonAppStore)
 		{
-			ReviewRequests++;
 			Host.Print("review request \"" + title + "\" \"" + message + "\"");
 		}
 
@@ -78,7 +65,8 @@ namespace Prime31
 
 		/// <summary>
 		/// Answers the open alert or prompt as the person would: a button's text, or "cancel" for the
-		/// back key. A prompt's positive button sends text, or the field's text when text is null.
+		/// back key (an alert closed with it raises nothing). A prompt's positive button sends text, or
+		/// the field's text when text is null.
 		/// </summary>
 		public static void Answer(string button, string text = null)
 		{
@@ -97,8 +85,7 @@ namespace Prime31
 			OpenDialog = null;
 			if (dialog.Kind == "alert")
 			{
-				if (backKey) { EtceteraAndroidManager.alertCancelled(); }
-				else { EtceteraAndroidManager.alertButtonClicked(button); }
+				if (!backKey) { EtceteraAndroidManager.alertButtonClicked(button); }
 			}
 			else if (!backKey && button == dialog.Buttons[0])
 			{

@@ -8,8 +8,6 @@ namespace Prime31
 	{
 		/// <summary>An alert's button was pressed; gives the button's text.</summary>
 		public static event Action<string> alertButtonClickedEvent;
-		/// <summary>An alert was closed with the back key.</summary>
-		public static event Action alertCancelledEvent;
 		/// <summary>A prompt's positive button was pressed; gives the entered text.</summary>
 		public static event Action<string> promptFinishedWithTextEvent;
 		/// <summary>A prompt was closed with its negative button or the back key.</summary>
@@ -18,11 +16,6 @@ namespace Prime31
 		internal static void alertButtonClicked(string button)
 		{
 			if (alertButtonClickedEvent != null) { alertButtonClickedEvent(button); }
-		}
-
-		internal static void alertCancelled()
-		{
-			if (alertCancelledEvent != null) { alertCancelledEvent(); }
 		}
 
 		internal static void promptFinishedWithText(string text)

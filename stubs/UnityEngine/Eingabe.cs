@@ -3,13 +3,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, KeyDown = 4, Repaint = 7, Used = 12 }
+	public enum EventType { MouseDown, MouseUp, MouseMove, KeyDown, Repaint, Used }
 
-	public enum KeyCode
-	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Delete = 127,
-		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Menu = 319
-	}
+	public enum KeyCode { None, Backspace, Escape }
 
 	/// <summary>The IMGUI event being handled; mousePosition in GUI coordinates (y from the top).</summary>
 	public class Event
@@ -33,7 +29,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return new Vector3(maus.x, Screen.height - maus.y, 0f); } }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && runter; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && hoch; }
-		public static bool GetMouseButton(int button) { return button == 0 && gehalten; }
 		public static bool GetKeyDown(KeyCode key) { return tasten.Contains(key); }
 
 		/// <summary>Takes the host's queued input for this frame; returns the events OnGUI gets.</summary>

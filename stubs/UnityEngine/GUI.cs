@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerCenter }
 
 	public static class GUI
 	{
@@ -14,7 +14,7 @@ namespace UnityEngine
 		internal static bool gehalten;
 
 		/// <summary>One shared skin: changes to its styles last, as in Unity.</summary>
-		public static GUISkin skin { get { return _skin; } set { _skin = value ?? new GUISkin(); } }
+		public static GUISkin skin { get { return _skin; } }
 
 		/// <summary>Per script: a lower depth is drawn on top and gets input events first (from the next frame on).</summary>
 		public static int depth
@@ -100,7 +100,7 @@ namespace UnityEngine
 		public Color textColor = Color.black;
 	}
 
-	public class RectOffset { public int left, right, top, bottom; }
+	public class RectOffset { public int left; }
 
 	public class GUIContent
 	{

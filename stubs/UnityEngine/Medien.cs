@@ -2,16 +2,12 @@
 // source that "plays" for the clip's length of game time, and Resources.Load.
 namespace UnityEngine
 {
-	public class Texture : Object
-	{
-		public int width { get; protected set; }
-		public int height { get; protected set; }
-	}
+	public class Texture : Object { }
 
-	/// <summary>Blank: only name and size.</summary>
+	/// <summary>Blank: only a name.</summary>
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height) { }
 	}
 
 	public class Font : Object
@@ -31,7 +27,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>isPlaying is true for the clip's length of game time after Play.</summary>
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		public AudioClip clip;
 		public float volume = 1f;

@@ -56,21 +56,13 @@ namespace UnityEngine
 
 		internal void Warte() { anfrage.Wait(TimeSpan.FromSeconds(11)); }
 
-		public bool isDone { get { return anfrage.IsCompleted; } }
 		/// <summary>Null on success; the message, or "HTTP code", otherwise.</summary>
-		public string error { get { return isDone ? fehler : null; } }
-		public string text { get { return isDone && daten != null ? Encoding.UTF8.GetString(daten) : ""; } }
+		public string error { get { return fehler; } }
+		public string text { get { return daten != null ? Encoding.UTF8.GetString(daten) : ""; } }
 		/// <summary>A blank texture named after the URL's file name (null unless the reply is OK).</summary>
 		public Texture2D texture
 		{
-			get
-			{
-				if (!isDone || fehler != null) { return null; }
-				bool png = daten != null && daten.Length >= 24 && daten[1] == 'P' && daten[2] == 'N' && daten[3] == 'G';
-				int breite = png ? daten[16] << 24 | daten[17] << 16 | daten[18] << 8 | daten[19] : 8;
-				int hoehe = png ? daten[20] << 24 | daten[21] << 16 | daten[22] << 8 | daten[23] : 8;
-				return new Texture2D(breite, hoehe) { name = Path.GetFileName(new Uri(url).AbsolutePath) };
-			}
+			get { return fehler != null ? null : new Texture2D(8, 8) { name = Path.GetFileName(new Uri(url).AbsolutePath) }; }
 		}
 	}
 }

@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { DontRequireReceiver }
 
 	public class Object
 	{
@@ -21,7 +21,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return !Tot(o); }
 		public override bool Equals(object o) { return o is Object u ? this == u : o == null && zerstoert; }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Klonen.Kopie(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Klonen.Kopie(original, position, rotation); }
@@ -32,7 +31,7 @@ namespace UnityEngine
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-			if (go) { go.transform.root.gameObject.behalten = true; }
+			if (go) { go.behalten = true; }
 		}
 
 		/// <summary>The components (or game objects) of that type on active objects.</summary>
@@ -66,7 +65,7 @@ namespace UnityEngine
 
 		public Transform transform { get { return _transform; } }
 		internal bool activeInHierarchy { get { return aktiv && !zerstoert && (_transform._parent == null || _transform._parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return aktiv; } set { SetActive(value); } }
+		public bool active { set { SetActive(value); } }
 		internal void SetActive(bool value)
 		{
 			aktiv = value;
@@ -107,27 +106,19 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void SendMessage(string methodName, SendMessageOptions options) { Sende(methodName, null, false, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { Sende(methodName, value, true, options); }
+		public void SendMessage(string methodName, SendMessageOptions options) { Sende(methodName, null, false); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options) { Sende(methodName, value, true); }
 
 		/// <summary>Calls the method of that name (any access level) on each MonoBehaviour of the object.</summary>
-		void Sende(string methodName, object value, bool mitWert, SendMessageOptions options)
+		void Sende(string methodName, object value, bool mitWert)
 		{
-			bool gefunden = false;
-			if (activeInHierarchy)
+			if (!activeInHierarchy) { return; }
+			foreach (Component c in komponenten.ToArray())
 			{
-				foreach (Component c in komponenten.ToArray())
-				{
-					if (!(c is MonoBehaviour mb) || !mb) { continue; }
-					MethodInfo m = (mitWert ? Host.Methode(c.GetType(), methodName, 1) : null) ?? Host.Methode(c.GetType(), methodName, 0);
-					if (m == null) { continue; }
-					gefunden = true;
-					Host.Rufe(mb, m, m.GetParameters().Length == 1 ? new object[] { value } : null);
-				}
-			}
-			if (!gefunden && options == SendMessageOptions.RequireReceiver)
-			{
-				Host.Print("error: SendMessage " + methodName + " has no receiver!");
+				if (!(c is MonoBehaviour mb) || !mb) { continue; }
+				MethodInfo m = (mitWert ? Host.Methode(c.GetType(), methodName, 1) : null) ?? Host.Methode(c.GetType(), methodName, 0);
+				if (m == null) { continue; }
+				Host.Rufe(mb, m, m.GetParameters().Length == 1 ? new object[] { value } : null);
 			}
 		}
 	}
@@ -142,13 +133,7 @@ namespace UnityEngine
 		public Component GetComponent(string type) { return _go.GetComponent(type); }
 	}
 
-	public class Behaviour : Component
-	{
-		bool _enabled = true;
-		public bool enabled { get { return _enabled; } set { _enabled = value; } }
-	}
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		internal bool gestartet;
 		internal int guiTiefe;
@@ -176,7 +161,7 @@ namespace UnityEngine
 		internal List<Transform> kinder = new List<Transform>();
 
 		public Vector3 localPosition { get { return lokPos; } set { lokPos = value; } }
-		public Vector3 localScale { get { return lokSkal; } set { lokSkal = value; } }
+		public Vector3 localScale { set { lokSkal = value; } }
 		public Vector3 position
 		{
 			get { return _parent == null ? lokPos : _parent.TransformPoint(lokPos); }
@@ -187,10 +172,9 @@ namespace UnityEngine
 			get { return _parent == null ? lokRot : _parent.rotation * lokRot; }
 			set { lokRot = _parent == null ? value.Normiert() : (Quaternion.Inverse(_parent.rotation) * value).Normiert(); }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return lokRot.eulerAngles; } set { lokRot = Quaternion.Euler(value); } }
 		internal Vector3 lossyScale { get { return _parent == null ? lokSkal : Vector3.Scale(_parent.lossyScale, lokSkal); } }
-		internal Transform root { get { return _parent == null ? this : _parent.root; } }
 
 		/// <summary>Setting the parent keeps the world position, rotation and (roughly) scale.</summary>
 		public Transform parent
@@ -241,12 +225,6 @@ namespace UnityEngine
 		{
 			if (!original) { throw new ArgumentException("The Object you want to instantiate is null."); }
 			GameObject quelle = original as GameObject ?? (original as Component)?.gameObject;
-			if (quelle == null)
-			{
-				Object flach = (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
-				flach.name = original.name + "(Clone)";
-				return flach;
-			}
 			Dictionary<object, object> zuordnung = new Dictionary<object, object>();
 			GameObject kopie = Baue(quelle, null, zuordnung);
 			kopie.name = quelle.name + "(Clone)";
@@ -290,7 +268,7 @@ namespace UnityEngine
 			return go;
 		}
 
-		/// <summary>Objects inside the copied hierarchy become their counterparts; arrays and lists are copied.</summary>
+		/// <summary>Objects inside the copied hierarchy become their counterparts; arrays are copied.</summary>
 		static object Abbilden(object wert, Dictionary<object, object> zuordnung)
 		{
 			if (wert == null) { return null; }
@@ -302,12 +280,6 @@ namespace UnityEngine
 				{
 					for (int i = 0; i < a.Length; i++) { neu.SetValue(Abbilden(a.GetValue(i), zuordnung), i); }
 				}
-				return neu;
-			}
-			if (wert is IList liste && wert.GetType().IsGenericType)
-			{
-				IList neu = (IList)Activator.CreateInstance(wert.GetType());
-				foreach (object e in liste) { neu.Add(Abbilden(e, zuordnung)); }
 				return neu;
 			}
 			return wert;

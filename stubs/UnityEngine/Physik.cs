@@ -4,9 +4,8 @@ using System;
 namespace UnityEngine
 {
 	/// <summary>Always orthographic: orthographicSize is half the view height in world units.</summary>
-	public class Camera : Behaviour
+	public class Camera : Component
 	{
-		public bool orthographic;
 		public float orthographicSize = 5f;
 
 		/// <summary>The camera of the active object named "Main Camera".</summary>
@@ -16,7 +15,7 @@ namespace UnityEngine
 			{
 				foreach (GameObject go in Host.objekte)
 				{
-					if (go.name == "Main Camera" && go.activeInHierarchy && go.GetComponent<Camera>() is Camera c && c.enabled) { return c; }
+					if (go.name == "Main Camera" && go.activeInHierarchy && go.GetComponent<Camera>() is Camera c) { return c; }
 				}
 				return null;
 			}
@@ -32,35 +31,24 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>The direction is taken as given: the camera's forward axis is unit length.</summary>
 	public struct Ray
 	{
 		Vector3 o, d;
-		public Ray(Vector3 origin, Vector3 direction) { o = origin; d = direction.normalized; }
+		public Ray(Vector3 origin, Vector3 direction) { o = origin; d = direction; }
 		public Vector3 origin { get { return o; } }
 		public Vector3 direction { get { return d; } }
 	}
 
-	public struct RaycastHit
-	{
-		public Collider collider;
-		public Vector3 point;
-		public float distance;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
-	}
+	public struct RaycastHit { public Transform transform; }
 
-	public class Collider : Component { }
-
-	/// <summary>A box of size around center, both in the object's local units.</summary>
-	public class BoxCollider : Collider
-	{
-		public Vector3 center;
-		public Vector3 size = Vector3.one;
-	}
+	/// <summary>A box of that size around the object's position, in its local units.</summary>
+	public class BoxCollider : Component { public Vector3 size = Vector3.one; }
 
 	public static class Physics
 	{
 		/// <summary>The nearest box collider of an active object that the ray passes through (from outside).</summary>
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity)
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit();
 			float beste = maxDistance;
@@ -75,8 +63,7 @@ namespace UnityEngine
 					Vector3 o = go.transform.InverseTransformPoint(ray.origin);
 					Vector3 d = go.transform.InverseTransformPoint(ray.origin + ray.direction) - o;
 					float[] lo = { o.x, o.y, o.z }, ld = { d.x, d.y, d.z };
-					float[] min = { box.center.x - box.size.x / 2f, box.center.y - box.size.y / 2f, box.center.z - box.size.z / 2f };
-					float[] max = { box.center.x + box.size.x / 2f, box.center.y + box.size.y / 2f, box.center.z + box.size.z / 2f };
+					float[] max = { box.size.x / 2f, box.size.y / 2f, box.size.z / 2f }, min = { -max[0], -max[1], -max[2] };
 					float tmin = 0f, tmax = float.PositiveInfinity;
 					bool drin = true;
 					for (int i = 0; i < 3 && drin; i++)
@@ -90,7 +77,7 @@ namespace UnityEngine
 					if (!drin || tmin <= 0f || tmin > beste) { continue; }
 					beste = tmin;
 					treffer = true;
-					hitInfo = new RaycastHit { collider = box, point = ray.origin + ray.direction * tmin, distance = tmin };
+					hitInfo = new RaycastHit { transform = box.transform };
 				}
 			}
 			return treffer;

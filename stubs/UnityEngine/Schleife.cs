@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	/// <summary>One thing a Repaint drew: Kind is Button, RepeatButton, Label, Texture, TextField, PasswordField or Box.</summary>
+	/// <summary>One thing a Repaint drew: Kind is Button, RepeatButton, Label, Texture, TextField or PasswordField.</summary>
 	public class DrawCommand { public string Kind; public Rect Rect; public string Text; public string Texture; }
 
 	/// <summary>
@@ -51,7 +51,7 @@ namespace UnityEngine
 		{
 			foreach (char c in text)
 			{
-				KeyCode k = c == '\b' ? KeyCode.Backspace : c == '\n' ? KeyCode.Return : KeyCode.None;
+				KeyCode k = c == '\b' ? KeyCode.Backspace : KeyCode.None;
 				eingaben.Add(new Event { type = EventType.KeyDown, keyCode = k, character = k == KeyCode.None ? c : '\0' });
 			}
 		}
@@ -89,7 +89,6 @@ namespace UnityEngine
 				if (!c.mb || !c.mb.gameObject.activeInHierarchy) { c.fertig = true; continue; }
 				if (frame <= c.seit) { continue; }
 				if (c.warte is WaitForSeconds && zeit + Eps < c.bis) { continue; }
-				if (c.warte is Coroutine unter && !unter.fertig) { continue; }
 				(c.warte as WWW)?.Warte();
 				Schritt(c);
 			}
@@ -176,7 +175,7 @@ namespace UnityEngine
 			return liste.ToArray();
 		}
 
-		static bool Lebt(MonoBehaviour mb) { return mb && mb.enabled && mb.gameObject.activeInHierarchy; }
+		static bool Lebt(MonoBehaviour mb) { return mb && mb.gameObject.activeInHierarchy; }
 
 		/// <summary>Awake for the components (children included) of an active object that have not had it.</summary>
 		internal static void Wecken(GameObject go)
@@ -242,12 +241,8 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Reports "error: WHERE: message"; with UNITY_STACKTRACE set, the whole exception also goes to stderr.</summary>
-		internal static void Fehler(string wo, Exception e)
-		{
-			Print("error: " + wo + ": " + e.Message);
-			if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_STACKTRACE"))) { Console.Error.WriteLine(e); }
-		}
+		/// <summary>Reports "error: WHERE: message".</summary>
+		internal static void Fehler(string wo, Exception e) { Print("error: " + wo + ": " + e.Message); }
 
 		internal static void Einplanen(MonoBehaviour mb, string name, float zeitspanne, float rate)
 		{
@@ -289,9 +284,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour mb;
 		internal IEnumerator it;
@@ -301,7 +294,7 @@ namespace UnityEngine
 		internal bool fertig;
 	}
 
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float sekunden;
 		public WaitForSeconds(float seconds) { sekunden = seconds; }
