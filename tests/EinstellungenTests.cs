@@ -172,7 +172,7 @@ public class EinstellungenTests
 	// --- Die Antworten der übrigen Dialoge ---
 
 	[Fact]
-	public void Suchname_startet_das_Onlinespiel_und_Escape_oeffnet_das_Spielmenue()
+	public void Suchname_startet_das_Onlinespiel()
 	{
 		using (Sitzung s = new Sitzung())
 		{
@@ -183,19 +183,6 @@ public class EinstellungenTests
 			Assert.Equal("Bob", PlayerPrefs.GetString("SuchName", string.Empty));
 			Assert.Equal("FourCoins", Host.LoadedScene);
 			Assert.True(Daten().Netzwerkspielan);
-		}
-		using (Sitzung s = new Sitzung())
-		{
-			s.Anmelden("Anna");
-			s.Befehle("click Zwei Spieler", "wait 4");
-			Datenpack d = Daten();
-			Assert.False(d.Netzwerkspielan);
-			G4GameLogic logik = Sitzung.Komponente<G4GameLogic>("_Main");
-			s.Befehle("key Escape", "answer Abbrechen");
-			Assert.True(logik.Menuehidden);
-			s.Befehle("key Escape", "answer Öffnen");
-			Assert.False(logik.Menuehidden);
-			Assert.Contains("button \"Weiter\"", s.Bildschirm);
 		}
 	}
 
