@@ -1184,9 +1184,9 @@ public class G4GameLogic : MonoBehaviour
 
     /// <summary>
     /// Called every frame in phase 0 until the counter reaches RandomChipAnz + SpeziallChipAnz.
-    /// Each call adds at most one star chip and one blocker. A draw landing on an occupied cell is
-    /// dropped and retried next frame. The total must fit the 72 cells or the count never
-    /// completes.
+    /// Each call adds at most one chip: a star while stars are missing, else a blocker. A draw
+    /// landing on an occupied cell is dropped and retried next frame. The total must fit the 72
+    /// cells or the count never completes.
     /// </summary>
     private void ZufallsChipsErzeugen()
     {
@@ -1213,7 +1213,7 @@ public class G4GameLogic : MonoBehaviour
                             this.RandomChipZaehler++;
                         }
                     }
-                    if (this.RandomChipZaehler < this.RandomChipAnz + this.SpeziallChipAnz)
+                    else if (this.RandomChipZaehler < this.RandomChipAnz + this.SpeziallChipAnz)
                     {
                         int num3 = UnityEngine.Random.Range(0, 8);
                         int num4 = UnityEngine.Random.Range(0, 9);

@@ -207,7 +207,7 @@ public class G4OptionHolder{
 			new G4Raster.Feldtyp[]{G4Raster.Feldtyp.KI,
 				G4Raster.Feldtyp.LEER,
 				G4Raster.Feldtyp.OPTION,
-				G4Raster.Feldtyp.KI},60);
+				G4Raster.Feldtyp.LEER},60);
 		weightedOptions[29].initWeightedOption (
 			new G4Raster.Feldtyp[]{G4Raster.Feldtyp.LEER,
 				G4Raster.Feldtyp.LEER,

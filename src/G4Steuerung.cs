@@ -104,8 +104,10 @@ public class G4Steuerung : MonoBehaviour
 		// Random delay of 0.8 to 5.9 seconds so the bot does not answer at once.
 		yield return new WaitForSeconds (Random.Range (0.8f, 5.9f));
 		
-		// Spielzugentscheidung wird eingeholt
-		MausKlick_y = GetFreieZeille (g4Bot.nextDecision(), true);
+		// Spielzugentscheidung wird eingeholt; ist rechts davon alles voll, links suchen
+		int entscheidung = g4Bot.nextDecision();
+		MausKlick_y = GetFreieZeille (entscheidung, true);
+		if (MausKlick_y < 0) { MausKlick_y = GetFreieZeille (entscheidung, false); }
 		
 		// Zur gewaehlten Stelle springen
 		gameLogic.PlazierChip.transform.position = gameLogic.Spaltenpunkte[MausKlick_y].transform.position;

@@ -284,8 +284,9 @@ public class Highscoreliste
 	}
 	
 	/// <summary>
-	/// Sorts first, then returns one less than the index of the first entry Score beats. Returns 0
-	/// if nothing is beaten or the list is disabled.
+	/// Sorts first, then returns the index of the first entry that Score reaches: the own entry
+	/// of an equal score, or the place where WertEintragen puts a new one. Returns the last index
+	/// if nothing is reached, and 0 if the list is disabled.
 	/// </summary>
 	public int ListenPosition(int Score, bool kleiner)
 	{
@@ -295,21 +296,21 @@ public class Highscoreliste
 		{
 			if(kleiner)
 			{
-				if(Score < Element[i].m_Score)
+				if(Score <= Element[i].m_Score)
 				{
-					return i-1;
+					return i;
 				}
 			}
 			else
 			{
-				if(Score > Element[i].m_Score)
+				if(Score >= Element[i].m_Score)
 				{
-					return i-1;
+					return i;
 				}
 			}
 		}
 		
-		return 0;
+		return Element.Length-1;
 	}
 	
 	/// <summary>
@@ -469,7 +470,7 @@ public class Highscoreliste
 	{
 		if(!m_funktioniert)	return;
 		
-		float ZeilenBreite = ((float) m_Groesse.height) / (float) (m_AnzeigeAnzahl + 2);
+		float ZeilenBreite = ((float) m_Groesse.height) / (float) (m_AnzeigeAnzahl + 4);
 		Ueber.m_Text	= m_Uebertext;
 		Ueber.m_Fontgr	= Element[0].Spalte[0].m_Fontgr+1;
 		Ueber.m_Alligment	= 0;

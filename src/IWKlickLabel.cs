@@ -139,28 +139,28 @@ public class IWKlickLabel
         switch (this.m_Fontgr)
         {
             case 0:
-                GUI.skin.label.font = this.guiToken.font8;
+                GUI.skin.button.font = this.guiToken.font8;
                 break;
             case 1:
-                GUI.skin.label.font = this.guiToken.font10;
+                GUI.skin.button.font = this.guiToken.font10;
                 break;
             case 2:
-                GUI.skin.label.font = this.guiToken.font12;
+                GUI.skin.button.font = this.guiToken.font12;
                 break;
             case 3:
-                GUI.skin.label.font = this.guiToken.font16;
+                GUI.skin.button.font = this.guiToken.font16;
                 break;
             case 4:
-                GUI.skin.label.font = this.guiToken.font20;
+                GUI.skin.button.font = this.guiToken.font20;
                 break;
             case 5:
-                GUI.skin.label.font = this.guiToken.font32;
+                GUI.skin.button.font = this.guiToken.font32;
                 break;
             case 6:
-                GUI.skin.label.font = this.guiToken.font40;
+                GUI.skin.button.font = this.guiToken.font40;
                 break;
             case 7:
-                GUI.skin.label.font = this.guiToken.font64;
+                GUI.skin.button.font = this.guiToken.font64;
                 break;
         }
         switch (this.m_Alligment)

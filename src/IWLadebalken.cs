@@ -45,8 +45,8 @@ public class IWLadebalken
         position.yMin += 30f;
         position.yMax = position.yMin + 30f;
         if (this.m_neueVersion)
-            GUI.Label(position, "Alte Version des Assets");
-        else
             GUI.Label(position, "Neue Version des Assets");
+        else
+            GUI.Label(position, "Alte Version des Assets");
     }
 }

@@ -121,7 +121,7 @@ public class IWSelektFeld
 			if(m_Ueberrolllen)
 			{
 				// With rollover, min 0, max 9 and interval 1, 9 goes up to 0 and 0 goes down to 9.
-				if(m_Wert<m_MinWert){m_Wert=m_MaxWert;}
+				if(m_Wert<m_MinWert){m_Wert=(m_MaxWert>=0)?m_MaxWert:m_MinWert;}
 				if(m_Wert>m_MaxWert && m_MaxWert>=0){m_Wert=m_MinWert;}
 			}
 			else

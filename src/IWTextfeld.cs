@@ -130,7 +130,7 @@ public class IWTextfeld
 			GUI.skin.textField.active.textColor=f;
 
 			GUI.skin.textField.focused.background=guiToken.ChatEingabe_a;
-			GUI.skin.textField.active.textColor=f;
+			GUI.skin.textField.focused.textColor=f;
 			break;	
 		}
 		

@@ -969,6 +969,8 @@ public class Menue : MonoBehaviour {
 				}
 				
 				Schirm = 0;
+				// Wie der Zurück-Knopf der Partnerseite: eine noch ladende Seite schließt die Ladebox
+				ladeelement.Laden = false;
 			}
 		}
 		else

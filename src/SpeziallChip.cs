@@ -40,7 +40,7 @@ public class SpeziallChip : MonoBehaviour
 			// stay in step.
 			if (spielbrett.Neu == true) {
 				if (liegt == true) {
-					transform.rotation = new Quaternion (0, 0, 0, 0);
+					transform.rotation = Quaternion.identity;
 					liegt = false;
 				}
 				if (gameLogic.ChipAnz > gameLogic.RandomChipAnz) {                    

@@ -83,9 +83,13 @@ public class BibliothekTests
 	{
 		using (new Sitzung("Verschluesseln"))
 		{
-			IWKlickLabel label = new IWKlickLabel { m_Groesse = R, m_Text = "Los", mit_Punkt = true, m_selektiert = true };
+			IWKlickLabel label = new IWKlickLabel { m_Groesse = R, m_Text = "Los", mit_Punkt = true, m_selektiert = true, m_Fontgr = 5 };
 			int klicks = 0;
-			Malen(() => { if (label.Paint()) { klicks++; } });
+			Font schrift = null;
+			Malen(() => { if (label.Paint()) { klicks++; } schrift = GUI.skin.button.font; });
+			// Die Schriftgröße gilt dem Knopf, der den Text zeichnet, nicht den Labels danach.
+			Assert.Equal("font32", schrift.name);
+			Assert.NotEqual("font32", GUI.skin.label.font?.name);
 			Assert.Equal(new Rect(22, 250, 308, 200), Bild("KlickLabelSel").Rect);
 			Assert.Equal(new Rect(22, 252, 12, 12), Bild("Punkt").Rect);
 			Assert.Equal("Button", Text("Los").Kind);
@@ -155,7 +159,7 @@ public class BibliothekTests
 			Assert.NotNull(Bild("IWLadebalkenLadeRahmen"));
 			Assert.NotNull(Bild("IWLadebalken3"));
 			Assert.Equal(new Rect(400, 240, 200, 30), Host.Drawn.Find(d => d.Text != null && d.Text.StartsWith("Cache frei:")).Rect);
-			Assert.NotNull(Text("Neue Version des Assets"));
+			Assert.NotNull(Text("Alte Version des Assets"));
 			Assert.Equal(new Rect(700, 300, 100, 20), Bild("gruenBalken").Rect);
 			Assert.Equal(new Rect(700, 300, 100, 20), Bild("rotBalken").Rect);
 			// Steigend: vom Ziel 200 ist noch 50 übrig, also 75 % grün; 999 ändert nichts.

@@ -151,12 +151,16 @@ public class HighscoreTests
 			liste.SortiereListe(true);
 			Assert.Equal(new[] { -1, 10, 30, 40, 50 }, liste.Element.Skip(995).Select(e => e.m_Score));
 
-			// Der Index des letzten Eintrags, der nicht geschlagen ist; -1 vor dem Ersten
-			Assert.Equal(1, liste.ListenPosition(35, false));
+			// Der Index des ersten Eintrags, den die Punkte erreichen: der eigene bei gleichen Punkten,
+			// sonst der Platz für WertEintragen; vor dem Ersten 0, hinter allen der letzte Platz
+			Assert.Equal(2, liste.ListenPosition(35, false));
 			Assert.Equal("N50", liste.Element[0].m_Name);
 			Assert.Equal(2, liste.ListenPosition(30, false));
-			Assert.Equal(-1, liste.ListenPosition(60, false));
-			Assert.Equal(997, liste.ListenPosition(35, true));
+			Assert.Equal(0, liste.ListenPosition(60, false));
+			Assert.Equal(999, liste.ListenPosition(-5, false));
+			Assert.Equal(998, liste.ListenPosition(35, true));
+			liste.WertEintragen(liste.ListenPosition(60, false), 60, "N60");
+			Assert.Equal(new[] { 60, 50, 40 }, liste.Element.Take(3).Select(e => e.m_Score));
 
 			liste.m_funktioniert = false;
 			Assert.Equal(0, liste.ListenPosition(35, false));

@@ -85,6 +85,16 @@ public class LokalesSpielTests
 	}
 
 	[Fact]
+	public void Zwei_Sterne_kommen_beide_aufs_Brett_neben_allen_Blockern()
+	{
+		using (Sitzung s = Spiel(6, 2, 30))
+		{
+			Assert.Equal(new int[] { 6, 2 }, new int[] { Anzahl(3), Anzahl(4) });
+			Assert.Equal(2, Regex.Matches(Gastgeber.Brett(), "\\*").Count);
+		}
+	}
+
+	[Fact]
 	public void Einwurf_landet_auf_Blockern_der_Zug_wechselt_und_volle_Spalte_nimmt_nichts()
 	{
 		using (Sitzung s = Spiel(6, 1, 30))

@@ -269,4 +269,28 @@ public class OnlineTests
 			Assert.Equal(8, BotWahl(brett));
 		}
 	}
+
+	[Fact]
+	public void Bot_sucht_links_weiter_wenn_seine_Spalte_und_alle_rechts_davon_voll_sind()
+	{
+		using (Sitzung s = new Sitzung())
+		{
+			s.Anmelden("Anna");
+			s.Befehle("click Online spielen", "click Zufälliger Gegner", "wait 20");
+			MenschZieht(s, 4);
+			for (int i = 0; i < 40 && !(Spiel.Spielphase == 1 && Spiel.Player == 2); i++) { s.Befehle("wait 0.1"); }
+			// Spalten 1 bis 8 voll ohne vier gleiche, Spalte 0 unten frei und oben drei Blocker: keine
+			// Spalte gilt dem Bot als möglich, also greift er zufällig in 0 bis 7.
+			Spielbrett brett = Sitzung.Komponente<Spielbrett>("Feld");
+			for (int spalte = 0; spalte < 9; spalte++)
+			{
+				brett.ZeilenSpeicher[spalte] = spalte == 0 ? 0 : 8;
+				for (int zeile = 0; zeile < 8; zeile++) { brett.ChipPos[zeile, spalte] = spalte == 0 ? (zeile < 5 ? 0 : 3) : (spalte / 2 + zeile) % 2 + 1; }
+			}
+			UnityEngine.Random.InitState(1);
+			s.Befehle("wait 8");
+			Assert.Equal(2, brett.ChipPos[0, 0]);
+			Assert.Equal(new int[] { 1, 1 }, new int[] { Spiel.Spielphase, Spiel.Player });
+		}
+	}
 }

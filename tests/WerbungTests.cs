@@ -76,8 +76,13 @@ public class WerbungTests
 			Assert.False(Zeigt("top.png"));
 			Assert.False(Sitzung.Komponente<Werbung>("WerbeBox").fertig);
 
-			// Zurück geht, und mit dem Server lädt der nächste Besuch
-			s.Befehle("click Hauptmenü");
+			// Escape führt wie Zurück ins Menü und schließt die Ladebox
+			s.Befehle("key Escape");
+			Assert.Null(EtceteraAndroid.OpenDialog);
+			Assert.Contains("button \"Zwei Spieler\"", s.Bildschirm);
+
+			// Zurück geht auch, und mit dem Server lädt der nächste Besuch
+			s.Befehle("click Mehr Spiele", "click Hauptmenü");
 			Assert.Null(EtceteraAndroid.OpenDialog);
 			Sitzung.ServerAn();
 			s.Befehle("wait 10", "click Mehr Spiele", "wait 1");
